@@ -2,6 +2,22 @@ using System.Runtime.InteropServices;
 
 namespace ArxaKlik.Sistem;
 
+[StructLayout(LayoutKind.Sequential)]
+internal struct NOQTE
+{
+    public int X;
+    public int Y;
+    public NOQTE(int x, int y) { X = x; Y = y; }
+}
+
+[StructLayout(LayoutKind.Sequential)]
+internal struct OLCU
+{
+    public int cx;
+    public int cy;
+    public OLCU(int cx, int cy) { this.cx = cx; this.cy = cy; }
+}
+
 internal delegate nint QancaGeriCagirisi(int kod, nint wParam, nint lParam);
 
 /// <summary>
