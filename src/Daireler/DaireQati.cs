@@ -49,6 +49,9 @@ internal sealed class DaireQati : IDisposable
             nk.Aktiv = etibarli;
             if (!etibarli) nk.Veziyyet = "Aktiv deyil";
 
+            // The number follows the point's position in the list, starting at 1; it is set
+            // before the checks, as MovqeleriYenile may show the marker later.
+            daire.Gorunusu(i + 1, reng, _layihe.DaireOlcusu, _layihe.DaireSeffafligi, false);
             // While hidden, markers are still added or removed, but none are shown.
             if (!etibarli || _gizledilib) { daire.Gorunur = false; continue; }
 
@@ -56,8 +59,6 @@ internal sealed class DaireQati : IDisposable
             if (ekran is null) { daire.Gorunur = false; continue; }
 
             daire.Gorunur = true;
-            // The number follows the point's position in the list, starting at 1.
-            daire.Gorunusu(i + 1, reng, _layihe.DaireOlcusu, _layihe.DaireSeffafligi, false);
             daire.Merkezle(ekran.Value);
         }
     }

@@ -10,7 +10,7 @@ namespace ArxaKlik.Tests;
 // One class, so the tests run one after another and see only their own marker windows.
 public class DaireQatiTestleri
 {
-    private const int SW_MINIMIZE = 6;
+    private const int SW_MINIMIZE = 6, SW_RESTORE = 9;
 
     [StructLayout(LayoutKind.Sequential)]
     private struct DUZBUCAQ { public int Sol, Ust, Sag, Alt; }
@@ -90,8 +90,15 @@ public class DaireQatiTestleri
         Yerli.ShowWindow(hedef.H, SW_MINIMIZE);
         qat.MovqeleriYenile();
         Assert.Equal([(120, 130, 34)], Gorunenler());
+        layihe.DaireOlcusu = 40;
         qat.Yenile();
         Assert.Empty(Gorunenler());
+
+        // Markers hidden at the full refresh still take its look when a later move shows them.
+        layihe.Noqteler[0].Hedef.Pencere = hedef.H;
+        Yerli.ShowWindow(hedef.H, SW_RESTORE);
+        qat.MovqeleriYenile();
+        Assert.Equal([(110, 110, 40), (120, 130, 40)], Gorunenler());
     }
 
     [Fact]
