@@ -6,19 +6,19 @@ namespace ArxaKlik;
 
 internal static class Program
 {
-    private static int Main(string[] a)
+    private static int Main(string[] args)
     {
         Console.OutputEncoding = System.Text.Encoding.UTF8;
-        if (a.Length < 6 || a.Length % 3 != 0)
+        if (args.Length < 6 || args.Length % 3 != 0)
         {
             Console.WriteLine("İstifadə: ArxaKlik.exe <rəng> <ölçü> <şəffaflıq> <pəncərə başlığı> <x> <y> [<pəncərə başlığı> <x> <y> ...]");
             return 1;
         }
-        var layihe = new Layihe { DaireRengi = a[0], DaireOlcusu = int.Parse(a[1]), DaireSeffafligi = int.Parse(a[2]) };
-        for (int i = 3; i < a.Length; i += 3)
+        var layihe = new Layihe { DaireRengi = args[0], DaireOlcusu = int.Parse(args[1]), DaireSeffafligi = int.Parse(args[2]) };
+        for (int i = 3; i < args.Length; i += 3)
             layihe.Noqteler.Add(new Noqte
             {
-                Hedef = new Hedef { Pencere = Yerli.FindWindow(null, a[i]), X = int.Parse(a[i + 1]), Y = int.Parse(a[i + 2]) },
+                Hedef = new Hedef { Pencere = Yerli.FindWindow(null, args[i]), X = int.Parse(args[i + 1]), Y = int.Parse(args[i + 2]) },
             });
 
         using var qat = new DaireQati(layihe);
